@@ -14,6 +14,7 @@ public class main_menu_scripts : MonoBehaviour {
 
 	void Start () {
 		Time.timeScale = 1;
+		StartCoroutine (loading_screen ());
 	}
 
 	void Update () {
