@@ -111,7 +111,7 @@ public class play : MonoBehaviour {
 		Time.timeScale = 0;
 	}
 	public void resume(){
-		if (PlayerPrefs.GetInt ("sound") == 0) {
+		if (PlayerPrefs.GetInt ("sound", 1) == 0) {
 			AudioListener.volume = 0;
 		} else {
 			AudioListener.volume = 1;
@@ -121,7 +121,7 @@ public class play : MonoBehaviour {
 	}
 
 	public void menu(){
-		if (PlayerPrefs.GetInt ("sound") == 0) {
+		if (PlayerPrefs.GetInt ("sound", 1) == 0) {
 			AudioListener.volume = 0;
 		} else {
 			AudioListener.volume = 1;
@@ -131,7 +131,7 @@ public class play : MonoBehaviour {
 
 	}
 	public void restart(){
-		if (PlayerPrefs.GetInt ("sound") == 0) {
+		if (PlayerPrefs.GetInt ("sound", 1) == 0) {
 			AudioListener.volume = 0;
 		} else {
 			AudioListener.volume = 1;
@@ -141,7 +141,7 @@ public class play : MonoBehaviour {
 
 	}
 	public void next(){
-		if (PlayerPrefs.GetInt ("sound") == 0) {
+		if (PlayerPrefs.GetInt ("sound", 1) == 0) {
 			AudioListener.volume = 0;
 		} else {
 			AudioListener.volume = 1;
