@@ -9,7 +9,7 @@ public class main_menu_scripts : MonoBehaviour {
 	public GameObject loading_panel;
 	public Sprite[] sound_img;
 	public GameObject sound_btn;
-	private bool volume=false;
+	private bool muted=false;
 	public AudioClip btn_click;
 
 	void Start () {
@@ -43,17 +43,17 @@ public class main_menu_scripts : MonoBehaviour {
 	public void sound(){
 		AudioSource.PlayClipAtPoint (btn_click,transform.position);
 
-		if (volume == false) {
+		if (muted == false) {
 			sound_btn.GetComponent<Image> ().sprite = sound_img [1];
 			AudioListener.volume = 0;
 			PlayerPrefs.SetInt ("sound",0);
-			volume = true;
+			muted = true;
 
 		} else {
 			AudioListener.volume = 1;
 			sound_btn.GetComponent<Image> ().sprite = sound_img [0];
 			PlayerPrefs.SetInt ("sound",1);
-			volume = false;
+			muted = false;
 		}
 
 	}
